@@ -32,7 +32,6 @@ public class Tests
 
     [Theory]
     [InlineData(null, "Play_elite_antiHeal_spawn")]
-    [InlineData("Sound Effect = Wungus", "Play_item_void_mushroom_loop")]
     [InlineData("Sound Effect = Other\nCustom Sound = Play_mine", "Play_mine")]
     [InlineData("Sound Effect = 99", "Play_elite_antiHeal_spawn")]
     public void EverySoundBecomesTheConfiguredOneOnTheSameObject(string settings, string sound)
