@@ -14,9 +14,9 @@ namespace Hellisbad.main
     [R2APISubmoduleDependency("SoundAPI")]
     public class HellIsBad : BaseUnityPlugin
     {
-        private static ConfigEntry<H> J;
+        private static ConfigEntry<Sound> SoundOption;
         public static ConfigEntry<string> OtherOption;
-        public enum H
+        public enum Sound
         {
             Malachite_Sound,
             Predatory_Instincts_Sound,
@@ -40,7 +40,7 @@ namespace Hellisbad.main
             // The hook discards the requested event name and forwards the configured one to the
             // original method, so every sound played through this overload becomes the same event;
             // the target object is kept so the sound plays where the original would have.
-            On.RoR2.Util.PlaySound_string_GameObject += (orig, strom, death) => orig(GetWwiseID(J.Value), death);     
+            On.RoR2.Util.PlaySound_string_GameObject += (orig, strom, death) => orig(GetWwiseID(SoundOption.Value), death);     
 
         }
         
@@ -48,32 +48,32 @@ namespace Hellisbad.main
 
         public void GenerateConfigs()
         {
-            J = Config.Bind("SoundConfig", "Sound Effect", H.Malachite_Sound, "The sound that the mod replaces every other sound effect with, Default sound is the malachite sound");
+            SoundOption = Config.Bind("SoundConfig", "Sound Effect", Sound.Malachite_Sound, "The sound that the mod replaces every other sound effect with, Default sound is the malachite sound");
 
 
             // This entry is ignored unless the Sound Effect entry is Other.
             OtherOption = Config.Bind("SoundConfig", "Custom Sound", "Play_elite_antiHeal_spawn", "Only works if you have selected the \"Other\" option in the Sound Effect Config. This is a field for a custom sound effect. A list of sound effects cqan be found at https://sound-events.example/Eventviewer. Please only take the section of the wwiseObject that starts with Play");
         }
 
-        public static string GetWwiseID(H Id)
+        public static string GetWwiseID(Sound Id)
         {
             switch (Id)
             {
-                case H.Malachite_Sound:
+                case Sound.Malachite_Sound:
                     return "Play_elite_antiHeal_spawn";
-                case H.Predatory_Instincts_Sound:
+                case Sound.Predatory_Instincts_Sound:
                         return "Play_item_proc_crit_attack_speed1";
-                case H.Aragonite_Spawn_Sound:
+                case Sound.Aragonite_Spawn_Sound:
                     return "Play_AragoniteElite_Spawn";
-                case H.Wungus:
+                case Sound.Wungus:
                         return "Play_item_void_mushroom_loop";
-                case H.Brass_contraption_spawn:
+                case Sound.Brass_contraption_spawn:
                         return "Play_bellBody_spawn";
-                case H.Mystery :
+                case Sound.Mystery :
                         return "Play_Woolie_Tierlist";
                 // Other returns the custom text unchanged, so a name with no matching event plays
                 // nothing.
-                case H.Other :
+                case Sound.Other :
                         return OtherOption.Value;
                 
                 // Reached only by an enum value with no case above; falls back to the same event
