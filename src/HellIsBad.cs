@@ -40,7 +40,7 @@ namespace Hellisbad.main
             // The hook discards the requested event name and forwards the configured one to the
             // original method, so every sound played through this overload becomes the same event;
             // the target object is kept so the sound plays where the original would have.
-            On.RoR2.Util.PlaySound_string_GameObject += (orig, strom, death) => orig(GetWwiseID(SoundOption.Value), death);     
+            On.RoR2.Util.PlaySound_string_GameObject += (orig, name, target) => orig(GetWwiseID(SoundOption.Value), target);     
 
         }
         
